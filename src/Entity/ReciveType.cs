@@ -1,0 +1,7 @@
+namespace LanvoBex.TPlus.Entity
+{
+    public class ReciveType
+    {
+        public string Code { get; set; }
+    }
+}

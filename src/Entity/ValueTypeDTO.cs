@@ -1,0 +1,9 @@
+using System;
+
+namespace LanvoBex.TPlus.Entity
+{
+    public class ValueTypeDTO
+    {
+        public String Code { get; set; }
+    }
+}
