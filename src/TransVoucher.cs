@@ -164,7 +164,7 @@ namespace LanvoBex.TPlus
                     }
 
 
-                    InventoryView inventoryView = Inventory.GetInventoryView(dbInfo.UfDataString, _voucherView.inventoryCode);
+                    InventoryView inventoryView = Module.Inventory.GetInventoryView(dbInfo.UfDataString, _voucherView.inventoryCode);
 
                     if (inventoryView == null || inventoryView.id == 0)
                     {

@@ -16,7 +16,7 @@ namespace LanvoBex.TPlus.Entity
         /// <summary>
         /// 用户账号
         /// </summary>
-        public string name { get; set; }
+        public string Name { get; set; }
         /// <summary>
         /// 是否为系统管理员
         /// </summary>

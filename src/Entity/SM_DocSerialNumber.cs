@@ -6,7 +6,7 @@ namespace LanvoBex.TPlus.Entity
     /// Dapper.Contrib maps this class to the SM_DocSerialNumber table.
     /// </summary>
     [Table("SM_DocSerialNumber")]
-    public class SM_DocSerialNumber
+    public partial class SM_DocSerialNumber
     {
         /// <summary>
         /// Marked as Key, so Dapper.Contrib treats it as database-generated and leaves it out of

@@ -148,6 +148,10 @@ namespace LanvoBex.TPlus.Entity
         public SaleDeliveryDetailDTO[] SaleDeliveryDetails { get; set; }
     }
     /// <summary>
+    /// 明细: the same sales line as a sale order's
+    /// </summary>
+    public class SaleDeliveryDetailDTO : SaleOrderDetailsDTO { }
+    /// <summary>
     /// 资金
     /// </summary>
     public class SaleDeliverySettlementDTO
