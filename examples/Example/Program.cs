@@ -1,4 +1,5 @@
-// Imports a stock-count or stock-transfer sheet (CSV) into a T+ database through the library.
+// Imports a stock-count or stock-transfer sheet (CSV) into a T+ database through the library, or
+// logs in to the T+ open API and calls it.
 using System;
 using System.Data;
 using System.Globalization;
@@ -25,14 +26,36 @@ switch (args.FirstOrDefault())
         Console.WriteLine("stock-transfer vouchers written");
         break;
     }
+    case "login":
+    {
+        var config = Config(args);
+        Console.WriteLine($"Login2: {Request.Login2(config, out var msg2)} {msg2}");
+        Console.WriteLine($"Login: {Request.Login(config, out var msg)} {msg}");
+        break;
+    }
+    case "post":
+    {
+        var reply = Request.Post(args[5], File.ReadAllText(args[6]), Config(args));
+        Console.WriteLine("reply: " + reply);
+        Console.WriteLine("success: " + TpResultValue.Success(reply, out _));
+        break;
+    }
     default:
         Console.WriteLine("usage: check <connection string> <user number> <sheet.csv> <yyyy-MM-dd>");
         Console.WriteLine("       trans <connection string> <user number> <sheet.csv>");
+        Console.WriteLine("       login <server url> <user> <password> <account number>");
+        Console.WriteLine("       post <server url> <user> <password> <account number> <api name> <json file>");
         return 1;
 }
 return 0;
 
 static DBZtinfoView Database(string[] args) => new DBZtinfoView { UfDataString = args[1], UserNum = args[2] };
+
+// No RSA key is configured here (TokenManage), so the open API is used in version 1.
+static TplusConfig Config(string[] args) => new TplusConfig
+{
+    ServerUrl = args[1], UserName = args[2], PassWord = args[3], AccountNum = int.Parse(args[4]), iType = 1
+};
 
 // A sheet: a header row of column names, then one row a line, comma separated.
 static DataTable ReadSheet(string path)
