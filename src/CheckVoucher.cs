@@ -140,7 +140,8 @@ namespace LanvoBex.TPlus
                 // aborted.
                 if (idunit == 0) throw new Exception("单位 [" + item.unit + "]  计量单位中匹配到");
 
-                decimal amountInStock = Math.Round(item.Quantity * unitcost, 2);
+                decimal amountInStock = Math.Round(legqty * unitcost, 2);
+                decimal amount = Math.Round(item.Quantity * unitcost, 2);
 
                 // Gain or loss is the count minus the book quantity. For book 10, count 8 and cost
                 // 2.50, the stored balanceQuantity is -2 and balanceAmount is -5.00.
@@ -160,13 +161,13 @@ namespace LanvoBex.TPlus
                     code = ib.ToString().PadLeft(4, '0'),
                     amountInStock = amountInStock,
                     baseQuantityInStock = legqty,
-                    amount = amountInStock,
+                    amount = amount,
                     quantityInStock = legqty,  //账面数量
                     idunit = idunit,
                     baseQuantity = item.Quantity,  //盘点数量
                     CompositionQuantity = item.Quantity.ToString() + item.unit,
                     price = unitcost,
-                    baseBalanceQuantity = item.Quantity,
+                    baseBalanceQuantity = balanceQuantity,
                     balanceQuantity = balanceQuantity, //盈亏数量
                     balanceAmount = Math.Round(balanceAmount, 2),
                     CompositionQuantityInStock = "",

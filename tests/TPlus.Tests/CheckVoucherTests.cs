@@ -54,6 +54,7 @@ namespace LanvoBex.TPlus.Tests
             var counted = lines[0];
             Assert.Equal((3m, 5m, 33.33m, 2m, 66.66m, 2), (counted.quantityInStock, counted.quantity, counted.price,
                 counted.balanceQuantity, counted.balanceAmount, counted.idunit));
+            Assert.Equal((99.99m, 166.65m, 2m), (counted.amountInStock, counted.amount, counted.baseBalanceQuantity));
             Assert.Equal((0m, 12m, 12m), (lines[1].quantityInStock, lines[1].quantity, lines[1].balanceQuantity));
 
             Assert.Equal(2, db.Query<int>("select MaxSerialNumber from SM_DocSerialNumber where idvouchertype = 38").Single());
