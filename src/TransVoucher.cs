@@ -125,10 +125,12 @@ namespace LanvoBex.TPlus
                         indepartmentCode = voucherView.indepartmentCode, // 字符
 
                     };
-                    // The warehouse ids are stored without checking for 0, so a warehouse code
-                    // with no match still forms its own group.
+                    // A warehouse code with no match (id 0) stops the whole import before anything
+                    // is written.
                     int idinwarehouse = Warehouse.GetIdWarehouseCode(dbInfo.UfDataString, _voucherView.Codeinwarehouse);
                     int idoutwarehouse = Warehouse.GetIdWarehouseCode(dbInfo.UfDataString, _voucherView.Codeoutwarehouse);
+                    if (idinwarehouse == 0) throw new Exception("调入仓库编码[" + _voucherView.Codeinwarehouse + "] 未在仓库中匹配到");
+                    if (idoutwarehouse == 0) throw new Exception("调出仓库编码[" + _voucherView.Codeoutwarehouse + "] 未在仓库中匹配到");
 
                     //部门
                     //转化出部门
@@ -260,13 +262,13 @@ namespace LanvoBex.TPlus
             //单据
             if (!string.IsNullOrEmpty(list.First().indepartmentCode))
             {
-                // The field names cross over here. indepartmentCode feeds _iddp, which becomes
-                // iddepartment, and iddepartmentCode feeds _idindp, which becomes idindepartment.
-                _iddp = int.Parse(list.First().indepartmentCode);
+                // indepartmentCode (the in-department) feeds _idindp, which becomes idindepartment,
+                // and iddepartmentCode (the out-department) feeds _iddp, which becomes iddepartment.
+                _idindp = int.Parse(list.First().indepartmentCode);
             }
             if (!string.IsNullOrEmpty(list.First().iddepartmentCode))
             {
-                _idindp = int.Parse(list.First().iddepartmentCode);
+                _iddp = int.Parse(list.First().iddepartmentCode);
             }
 
             int idinwarehouse = list.First().idinwarehouse;
@@ -373,9 +375,9 @@ namespace LanvoBex.TPlus
                 }
 
                 // In-transit stock is read on the dbConnection field, outside the transaction that
-                // writes it later. Two groups that share an inventory and warehouse therefore each
-                // read the stored quantity before either one writes.
-                var _stock = dbConnection.Query<ST_NewCurrentStock>("SELECT *  FROM ST_NewCurrentStock WHERE propertyName=@propertyName and idinventory=@idinventory AND idwarehouse=@idwarehouse", new { propertyName, idinventory = item.idinventory, idwarehouse = idinwarehouse }).FirstOrDefault();
+                // writes it later. An item that stands on an earlier row of this group takes that
+                // row's stock object, so both quantities add up in one stock row.
+                var _stock = _currentStocks_In.Find(t1 => t1.idinventory == item.idinventory) ?? dbConnection.Query<ST_NewCurrentStock>("SELECT *  FROM ST_NewCurrentStock WHERE propertyName=@propertyName and idinventory=@idinventory AND idwarehouse=@idwarehouse", new { propertyName, idinventory = item.idinventory, idwarehouse = idinwarehouse }).FirstOrDefault();
                 dbConnection.Close();
                 if (_stock == null)//添加当前库存
                 {
@@ -402,7 +404,7 @@ namespace LanvoBex.TPlus
                 // The inbound warehouse gets its TransOnWay quantity increased, and the outbound
                 // warehouse gets its TransForDispatch quantity increased. Both are increased by
                 // the same row quantity.
-                _currentStocks_In.Add(_stock);
+                if (!_currentStocks_In.Contains(_stock)) _currentStocks_In.Add(_stock);
 
                 //调拨在途通道
                 propertyName = "TransForDispatch";
@@ -411,7 +413,7 @@ namespace LanvoBex.TPlus
                 {
                     dbConnection.Open();
                 }
-                _stock = dbConnection.Query<ST_NewCurrentStock>("SELECT *  FROM ST_NewCurrentStock WHERE propertyName=@propertyName and idinventory=@idinventory AND idwarehouse=@idwarehouse", new { propertyName, idinventory = item.idinventory, idwarehouse = idoutwarehouse }).FirstOrDefault();
+                _stock = _currentStocks_Out.Find(t1 => t1.idinventory == item.idinventory) ?? dbConnection.Query<ST_NewCurrentStock>("SELECT *  FROM ST_NewCurrentStock WHERE propertyName=@propertyName and idinventory=@idinventory AND idwarehouse=@idwarehouse", new { propertyName, idinventory = item.idinventory, idwarehouse = idoutwarehouse }).FirstOrDefault();
                 dbConnection.Close();
 
                 if (_stock == null)//添加当前库存
@@ -436,7 +438,7 @@ namespace LanvoBex.TPlus
                     _stock.updated = DateTime.Now;
 
                 }
-                _currentStocks_Out.Add(_stock);
+                if (!_currentStocks_Out.Contains(_stock)) _currentStocks_Out.Add(_stock);
 
                 //出入库
                 var _rdinrecord = new ST_RDRecord_b

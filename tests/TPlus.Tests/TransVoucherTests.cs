@@ -52,11 +52,14 @@ namespace LanvoBex.TPlus.Tests
         {
             db.Execute("insert into ST_SummaryBook (AccountYearPeriod, Idinventory, Idwarehouse, FinalQuantity, FinalAmount) values (202603, 1, 1, 3, 100)");
 
-            new TransVoucher(db.Info).Insert(Module.TransVoucher.DataTableToView(Sheet(Cola, Water, ColaToShop2)));
+            var sheetLines = Module.TransVoucher.DataTableToView(Sheet(Cola, Water, ColaToShop2));
+            (sheetLines[0].iddepartmentCode, sheetLines[0].indepartmentCode) = ("D01", "D02");
+            new TransVoucher(db.Info).Insert(sheetLines);
 
             var vouchers = db.Query<ST_TransVoucher>("select * from ST_TransVoucher order by ID");
             Assert.Equal(new[] { "AL-2026-03-0001", "AL-2026-03-0002" }, vouchers.Select(v => v.code));
             Assert.Equal(new[] { (1, 2), (1, 3) }, vouchers.Select(v => (v.idoutwarehouse, v.idinwarehouse)));
+            Assert.Equal((1, 2), (vouchers[0].iddepartment, vouchers[0].idindepartment));
             Assert.All(vouchers, v => Assert.Equal(("001", 1), (v.maker, v.makerid)));
 
             var lines = db.Query<ST_TransVoucher_b>("select * from ST_TransVoucher_b order by id");
@@ -90,14 +93,27 @@ namespace LanvoBex.TPlus.Tests
                 .Select(s => (s.propertyName, s.idwarehouse, s.idinventory, s.baseQuantity));
 
         [Fact]
-        public void Insert_refuses_an_unknown_department_code_and_writes_nothing()
+        public void Insert_adds_up_the_in_transit_stock_of_an_item_that_stands_twice_in_a_group()
         {
-            var lines = Module.TransVoucher.DataTableToView(Sheet(Cola, ColaToShop2));
-            lines[1].indepartmentCode = "D99";
+            new TransVoucher(db.Info).Insert(Module.TransVoucher.DataTableToView(Sheet(Cola, Cola)));
+            Assert.Equal(new[] { ("TransOnWay", 2, 1, 6m), ("TransForDispatch", 1, 1, 6m) }, Stock());
+
+            new TransVoucher(db.Info).Insert(Module.TransVoucher.DataTableToView(Sheet(Cola, Cola)));
+            Assert.Equal(new[] { ("TransOnWay", 2, 1, 12m), ("TransForDispatch", 1, 1, 12m) }, Stock());
+        }
+
+        [Theory]
+        [InlineData("09", null, "调入仓库编码[09] 未在仓库中匹配到")]
+        [InlineData("03", "D99", "调入部门编码[D99] 未在部门中匹配到")]
+        public void Insert_refuses_an_unknown_warehouse_or_department_code_and_writes_nothing(string inwarehouseCode, string indepartmentCode, string message)
+        {
+            var lines = Module.TransVoucher.DataTableToView(Sheet(Cola,
+                new object[] { "0001", "总仓", "01", "二店仓", inwarehouseCode, "可乐", "个", "5", "2026-03-15" }));
+            lines[1].indepartmentCode = indepartmentCode;
 
             var error = Assert.ThrowsAny<Exception>(() => new TransVoucher(db.Info).Insert(lines));
 
-            Assert.Equal("调入部门编码[D99] 未在部门中匹配到", error.Message);
+            Assert.Equal(message, error.Message);
             Assert.Equal(0, db.Query<int>("select count(*) from ST_TransVoucher").Single());
         }
 
