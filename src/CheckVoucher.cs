@@ -30,11 +30,11 @@ namespace LanvoBex.TPlus
 
                 // Warehouse plus item must be unique across the whole import. This is checked
                 // before anything is written, so a duplicate stops every sheet.
-                var GV = _list.GroupBy(t1 => new { t1.warehouseCode, t1.inventoryCode }).Where(t1 => t1.Count() > 1).ToList();
+                var duplicates = _list.GroupBy(t1 => new { t1.warehouseCode, t1.inventoryCode }).Where(t1 => t1.Count() > 1).ToList();
 
-                if (GV.Count() > 0)
+                if (duplicates.Count() > 0)
                 {
-                    var t1 = GV.First();
+                    var t1 = duplicates.First();
                     throw new Exception("[仓库编号" + t1.Key.warehouseCode + "]中存在重复的[存货编号" + t1.Key.inventoryCode + "]的数据 导入失败!");
                 }
 
@@ -68,10 +68,9 @@ namespace LanvoBex.TPlus
         /// <param name="list"></param>
         private void ToTPlus(List<CheckVoucherView> list, DateTime voucherdate)
         {
-            var cdate = voucherdate;
             // A sheet dated in March gets codes BA-<year>-03-0001, -0002 and so on. Numbering
             // restarts with each new month prefix.
-            var prefix = "BA-" + cdate.ToString("yyyy-MM-");
+            var prefix = "BA-" + voucherdate.ToString("yyyy-MM-");
             var maker = "CSharp";
             var makerid = 20; //放空 时候生成数据 给 审核人 id 了 就不会点击审核按钮
             var auditor = "00";
@@ -103,7 +102,7 @@ namespace LanvoBex.TPlus
             }
 
             //明细数据
-            List<ST_CheckVoucher_b> tt = new List<ST_CheckVoucher_b>();
+            List<ST_CheckVoucher_b> lines = new List<ST_CheckVoucher_b>();
             int ib = 0;
 
             //计算当前单据显示的账面数量与金额
@@ -111,20 +110,20 @@ namespace LanvoBex.TPlus
             {
                 decimal unitcost = 0.0M, legqty = 0.0M;
                 //STOCBLANCE 中是否存在 月结记录
-                var _YSTOCKBLANCE = Module.SummaryBook.GetSummaryBook(dbInfo.UfDataString, voucherdate, item.idinventory, item.idwarehouse);
+                var summaryBook = Module.SummaryBook.GetSummaryBook(dbInfo.UfDataString, voucherdate, item.idinventory, item.idwarehouse);
                 // With a summary-book record, the book quantity is its final quantity. Unit cost
                 // is the final amount divided by the final quantity, rounded to 2 places: 100 / 3
                 // gives 33.33. A zero final quantity uses latestCost instead, which avoids
                 // dividing by zero.
-                if (_YSTOCKBLANCE != null)
+                if (summaryBook != null)
                 {
                     //帐簿 存在 月结记录 帐面数 = 期末数量
-                    legqty = _YSTOCKBLANCE.FinalQuantity;
+                    legqty = summaryBook.FinalQuantity;
 
-                    if (_YSTOCKBLANCE.FinalQuantity == 0)
+                    if (summaryBook.FinalQuantity == 0)
                         unitcost = Math.Round(item.latestCost, 2);
                     else
-                        unitcost = Math.Round(_YSTOCKBLANCE.FinalAmount / _YSTOCKBLANCE.FinalQuantity, 2);
+                        unitcost = Math.Round(summaryBook.FinalAmount / summaryBook.FinalQuantity, 2);
                 }
                 else
                 {
@@ -154,9 +153,9 @@ namespace LanvoBex.TPlus
                 balanceAmount = balanceAmount * (-1);
                 //当计算账面数量 为 0 得时候 这地方需要将 盈亏成本单价改为 0
                 //当前账面为0 且期初数量为 0  特别处理 这种情况 单价置空
-                if (balanceQuantity == 0 && _YSTOCKBLANCE != null && _YSTOCKBLANCE.BeginQuantity == 0) { unitcost = 0.0M; }
+                if (balanceQuantity == 0 && summaryBook != null && summaryBook.BeginQuantity == 0) { unitcost = 0.0M; }
 
-                tt.Add(new ST_CheckVoucher_b
+                lines.Add(new ST_CheckVoucher_b
                 {
                     code = ib.ToString().PadLeft(4, '0'),
                     amountInStock = amountInStock,
@@ -183,12 +182,12 @@ namespace LanvoBex.TPlus
             }
 
             //盘点单
-            var ch = new ST_CheckVoucher
+            var voucher = new ST_CheckVoucher
             {
                 makerid = makerid,   //未摘要 会报错 不注释 放空返回 1001 摘要为空
                 iscarriedforwardin = 0,
-                createdtime = cdate,
-                madedate = cdate,   //发生日期
+                createdtime = voucherdate,
+                madedate = voucherdate,   //发生日期
                 TotalBalanceAmount = 0,
                 maker = maker,  //未摘要 会报错 不注释 C#
                 iscarriedforwardout = 0,
@@ -209,7 +208,7 @@ namespace LanvoBex.TPlus
                 idwarehouse = list.First().idwarehouse,
                 iddispatchstyle = 8,
                 IsExtractContainCurrentDay = 1,
-                updated = cdate,
+                updated = voucherdate,
                 CheckBusiType = 70113,
                 iddepartment = list.First().iddepartment  //盘点单未填写部门时候生成到账簿上 部门为 空
 
@@ -222,8 +221,8 @@ namespace LanvoBex.TPlus
 
                 // Dapper opens the connection for this query itself, so the check runs outside the
                 // transaction.
-                var IF_Q = context.Query<ST_CheckVoucher>(" SELECT * FROM ST_CheckVoucher WHERE code=@code", new { code = ch.code });
-                if (IF_Q.Count() > 0)
+                var existing = context.Query<ST_CheckVoucher>(" SELECT * FROM ST_CheckVoucher WHERE code=@code", new { code = voucher.code });
+                if (existing.Count() > 0)
                 {
                     throw new Exception("服务端单据自增故障!导入失败");
                 }
@@ -234,12 +233,12 @@ namespace LanvoBex.TPlus
                     try
                     {
 
-                        // The header is inserted first so that ch.id is filled in before the lines
-                        // and a new serial row reference it.
-                        context.Insert(ch, tran);
-                        tt.ForEach(t =>
+                        // The header is inserted first so that voucher.id is filled in before the
+                        // lines and a new serial row reference it.
+                        context.Insert(voucher, tran);
+                        lines.ForEach(t =>
                         {
-                            t.idCheckVoucherDTO = ch.id;
+                            t.idCheckVoucherDTO = voucher.id;
                             context.Insert(t, tran);
                         });
 
@@ -247,25 +246,25 @@ namespace LanvoBex.TPlus
                         if (docserial != null)
                         {
 
-                            string U = @"UPDATE SM_DocSerialNumber SET MaxSerialNumber = @MaxSerialNumber where SerialNumberPrefixion=@SerialNumberPrefixion and idvouchertype=@idvouchertype";
+                            string sql = @"UPDATE SM_DocSerialNumber SET MaxSerialNumber = @MaxSerialNumber where SerialNumberPrefixion=@SerialNumberPrefixion and idvouchertype=@idvouchertype";
 
                             // Parameters are taken from docserial's properties, so the incremented
                             // MaxSerialNumber is the value stored.
-                            context.Execute(U, docserial, tran);
+                            context.Execute(sql, docserial, tran);
 
                         }
                         else
                         {
 
                             // The first sheet for a prefix stores 1, which matches code 0001.
-                            var tup = new SM_DocSerialNumber
+                            var serial = new SM_DocSerialNumber
                             {
-                                idusedrule = ch.id,
+                                idusedrule = voucher.id,
                                 idvouchertype = 38,
                                 MaxSerialNumber = 1,
                                 SerialNumberPrefixion = prefix
                             };
-                            context.Insert(tup, tran);
+                            context.Insert(serial, tran);
 
                         }
 
@@ -293,7 +292,6 @@ namespace LanvoBex.TPlus
             // Codes are resolved to ids on the same list, which is changed in place and returned.
             // The first code that does not match throws. An empty department leaves iddepartment
             // untouched.
-            var dex = 1;
             foreach (var item in list)
             {
                 var warehouse = Module.Warehouse.GetWarehouse(dbInfo.UfDataString, item.warehouseCode);
@@ -327,15 +325,13 @@ namespace LanvoBex.TPlus
                 if (item.unit != inventory.name) throw new Exception(" 商品[" + item.inventoryName + "] 的 单位[" + item.unit + "] 与T+ [" + inventory.name + "]不匹配 ");
 
                 //填充存货成本计算
-                decimal.TryParse(inventory.latestCost.ToString(), out decimal _d2);
-                item.latestCost = Math.Round(_d2, 2);
+                decimal.TryParse(inventory.latestCost.ToString(), out decimal latestCost);
+                item.latestCost = Math.Round(latestCost, 2);
                 if (item.latestCost == 0)
                 {
-                    decimal.TryParse(inventory.invSCost.ToString(), out decimal _d3);
-                    item.latestCost = Math.Round(_d3, 2);
+                    decimal.TryParse(inventory.invSCost.ToString(), out decimal invSCost);
+                    item.latestCost = Math.Round(invSCost, 2);
                 }
-
-                dex++;
             }
 
             return list;
