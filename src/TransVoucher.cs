@@ -47,7 +47,7 @@ namespace LanvoBex.TPlus
             try
             {
                 //数据处理为适合导入的List
-                var _voucherViews = DataTableToView(list);
+                var _voucherViews = SetFullInfo(list);
 
                 //商品编码有值
                 if (_voucherViews.Any(t1 => t1.idinventory == 0))
@@ -96,14 +96,14 @@ namespace LanvoBex.TPlus
         /// </summary>
         /// <param name="voucherViews"></param>
         /// <returns></returns>
-        private List<TransVoucherView> DataTableToView(List<TransVoucherView> voucherViews)
+        private List<TransVoucherView> SetFullInfo(List<TransVoucherView> voucherViews)
         {
             try
             {
 
                 List<TransVoucherView> _voucherViews = new List<TransVoucherView>();
 
-                int _colnum = 0;
+                int _rownum = 0;
                 foreach (TransVoucherView voucherView in voucherViews)
                 {
                     var _voucherView = new TransVoucherView()
@@ -187,7 +187,7 @@ namespace LanvoBex.TPlus
                         //校验单位
                         if (_voucherView.compositionQuantity != inventoryView.name)
                         {
-                            throw new Exception($"当前第{_colnum + 1}行数据异常\r\t\n商品编码:[" + _voucherView.inventoryCode + "]" +
+                            throw new Exception($"当前第{_rownum + 1}行数据异常\r\t\n商品编码:[" + _voucherView.inventoryCode + "]" +
                                 $"商品名称:[" + _voucherView.inventoryName + "]\r\t\n" +
                                 $"当前单位[{_voucherView.compositionQuantity}]与T+系统单位[" + inventoryView.name + $"]不匹配\r\t\n" +
                                 $"请验证该行数据是否与T+对应! "
@@ -199,7 +199,7 @@ namespace LanvoBex.TPlus
                     _voucherView.idoutwarehouse = idoutwarehouse;
 
                     _voucherViews.Add(_voucherView);
-                    _colnum++;
+                    _rownum++;
                 }
 
                 return _voucherViews;
@@ -361,7 +361,6 @@ namespace LanvoBex.TPlus
                 _transVoucher_Bs.Add(_transVoucher_B);
 
                 //获取当前商品成本
-                var moneyin = moneyout;
                 _totalMoney += moneyout;
 
                 //在途通道                 
@@ -443,7 +442,7 @@ namespace LanvoBex.TPlus
                 //出入库
                 var _rdinrecord = new ST_RDRecord_b
                 {
-                    amount = moneyin,
+                    amount = moneyout,
                     isCostAccounted = 0,
                     updated = voucherDate,
                     quantity = item.Quantity,
@@ -492,7 +491,7 @@ namespace LanvoBex.TPlus
                 //来源仓库
                 var _rdoutrecord = new ST_RDRecord_b
                 {
-                    amount = moneyin,
+                    amount = moneyout,
                     isCostAccounted = 0,
                     updated = voucherDate,
                     quantity = item.Quantity,
@@ -572,8 +571,8 @@ namespace LanvoBex.TPlus
 
             // Stops the import before anything is written if the computed voucher code already
             // exists.
-            var qty = dbConnection.Query<ST_TransVoucher>("SELECT * FROM ST_TransVoucher WHERE code=@code", new { code = _transVoucher.code });
-            if (qty.Count() > 0)
+            var existing = dbConnection.Query<ST_TransVoucher>("SELECT * FROM ST_TransVoucher WHERE code=@code", new { code = _transVoucher.code });
+            if (existing.Count() > 0)
             {
                 throw new Exception($"服务端单据自增故障!导入失败");
             }
