@@ -18,7 +18,7 @@ namespace LanvoBex.TPlus
                 return true;
             }
             //只有一个返回字段
-            if (Regex.Matches(resultJson, '"'.ToString()).Count == 2)
+            if (Regex.Matches(resultJson, "\"").Count == 2)
             {
                 return true;
             }
