@@ -269,7 +269,7 @@ namespace LanvoBex.TPlus
                     return TplusV2();
                 }
             }
-            catch (CryptographicException ex1)
+            catch (CryptographicException)
             {
                 tplusConfig.iType = 1;
                 msg = "1";
