@@ -1,5 +1,3 @@
-using Dapper.Contrib.Extensions;
-
 namespace LanvoBex.TPlus.Entity
 {
     /// <summary>
